@@ -174,7 +174,8 @@ namespace caw_minimonitor
 		
 			void OnReceive(SocketAsyncEventArgs e) {
 				Log("OnReceive");
-				if (e.SocketError == SocketError.Success) {
+				// A receive of 0 bytes means the peer closed the connection; it ends like an error.
+				if (e.SocketError == SocketError.Success && e.BytesTransferred > 0) {
 					m_Currentline += Encoding.UTF8.GetString(e.Buffer, 0, e.BytesTransferred);
 					
 					
@@ -291,7 +292,8 @@ namespace caw_minimonitor
 		
 
 			// A previous connection's socket is closed before a new one replaces it. A pending
-			// receive on the old socket then completes with an error.
+			// receive on the old socket then completes with an error, which OnConnectionError
+			// ignores, since that connection is no longer m_Connection.
 			if (m_Connection != null) {
 				m_Connection.Dispose();
 			}
@@ -310,7 +312,9 @@ namespace caw_minimonitor
 				
 		
 		void OnConnectionError(Connection Conn) {
-			Label_Statusbar.Text = "connection failed";
+			if (Conn == m_Connection) {
+				Label_Statusbar.Text = "connection failed";
+			}
 		}
 		
 		
@@ -583,8 +587,6 @@ namespace caw_minimonitor
 					}
 					try {
 						m_LogStreamWriter = new StreamWriter(FileStream);
-						// The header line is written without a column for the access technology,
-						// which the data rows add as a seventh field.
 						m_LogStreamWriter.WriteLine(	"Date" +
 						                            	SEPARATOR +
 						                            	"Module number" +
@@ -595,7 +597,9 @@ namespace caw_minimonitor
 						                				SEPARATOR +
 						                				"State" +
 						                				SEPARATOR +
-						                				"IP-address"
+						                				"IP-address" +
+						                				SEPARATOR +
+						                				"Access technology"
 						           		);
 						
 					}
