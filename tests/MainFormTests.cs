@@ -69,14 +69,10 @@ namespace caw_minimonitor.Tests
 			Find<Button>("Btn_Connect").PerformClick();
 		}
 		
-		void Listen() {
+		NetworkStream ConnectToDevice() {
 			m_Device = new TcpListener(IPAddress.Loopback, 46000);
 			m_Device.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
 			m_Device.Start();
-		}
-		
-		NetworkStream ConnectToDevice() {
-			Listen();
 			ClickConnect("127.0.0.1");
 			TcpClient Client = m_Device.AcceptTcpClient();
 			Client.NoDelay = true;
