@@ -79,6 +79,7 @@ namespace caw_minimonitor
 			Control m_InvokeHelper;
 			string m_PeerAddr;
 			MainForm m_Parent;
+			Decoder m_Decoder;
 		
 
 		
@@ -95,6 +96,7 @@ namespace caw_minimonitor
 				m_Socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream,
 				                      ProtocolType.IP);
 				m_EvtArgs = new SocketAsyncEventArgs();
+				m_Decoder = Encoding.UTF8.GetDecoder();
 				m_bIsConnected = false;				                     
 				
 			}
@@ -155,9 +157,12 @@ namespace caw_minimonitor
 					m_InvokeHelper.BeginInvoke(d);
 					
 					// The receive buffer is attached once, on the first successful connect, and
-					// the receive loop then starts.
+					// the receive loop then starts. Like ConnectAsync, ReceiveAsync returns false
+					// when it finished synchronously, and the result is then handled here.
 					e.SetBuffer(new Byte[RCV_BUFFSIZE], 0, RCV_BUFFSIZE);
-					m_Socket.ReceiveAsync(e);
+					if (!m_Socket.ReceiveAsync(e)) {
+						OnReceive(e);
+					}
 				}		
 				else {
 					Connection.ConnectFailedDelegate d = new Connection.ConnectFailedDelegate(OnConnectFailed);
@@ -176,7 +181,11 @@ namespace caw_minimonitor
 				Log("OnReceive");
 				// A receive of 0 bytes means the peer closed the connection; it ends like an error.
 				if (e.SocketError == SocketError.Success && e.BytesTransferred > 0) {
-					m_Currentline += Encoding.UTF8.GetString(e.Buffer, 0, e.BytesTransferred);
+					// The decoder keeps a character whose bytes are split across reads until its
+					// last byte arrives.
+					char[] Chars = new char[m_Decoder.GetCharCount(e.Buffer, 0, e.BytesTransferred)];
+					m_Decoder.GetChars(e.Buffer, 0, e.BytesTransferred, Chars, 0);
+					m_Currentline += new String(Chars);
 					
 					
 					// Received bytes are split on "\n". A trailing partial line stays in
@@ -206,7 +215,9 @@ namespace caw_minimonitor
 				// The buffer from OnConnect is reused. Only offset and count are reset so each
 				// receive fills the whole 2048 bytes again.
 				e.SetBuffer(0, RCV_BUFFSIZE);
-				m_Socket.ReceiveAsync(e);
+				if (!m_Socket.ReceiveAsync(e)) {
+					OnReceive(e);
+				}
 				}
 				else {
 					Connection.SocketErrorDelegate d =
