@@ -519,13 +519,13 @@ namespace caw_minimonitor
 				IEnumerable<XAttribute> Attribs;
 			
 
-				foreach (XElement ModifyElt in ModuleEntries) {
-					Attribs = ModifyElt.Attributes();
+				foreach (XElement ModuleElt in ModuleEntries) {
+					Attribs = ModuleElt.Attributes();
 					// The module number is taken from the element's first attribute, whatever its
 					// name. An element without attributes throws, and the message box below
 					// reports it.
 					ModuleEltNr = int.Parse(Attribs.ToArray()[0].Value.ToString());
-					HandleModuleElement(ModuleEltNr, ModifyElt);
+					HandleModuleElement(ModuleEltNr, ModuleElt);
 				}
 			
 			}
