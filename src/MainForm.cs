@@ -524,7 +524,7 @@ namespace caw_minimonitor
 					// The module number is taken from the element's first attribute, whatever its
 					// name. An element without attributes throws, and the message box below
 					// reports it.
-					ModuleEltNr = int.Parse(Attribs.ToArray()[0].Value.ToString());
+					ModuleEltNr = int.Parse(Attribs.ToArray()[0].Value);
 					HandleModuleElement(ModuleEltNr, ModuleElt);
 				}
 			
