@@ -334,8 +334,6 @@ namespace caw_minimonitor
 			//are: a successful parsing of the textbox-content and a successful
 			//TCP-connection. 
 			try {
-			// The address is stored only here, after it parsed and a TCP connection succeeded, so
-			// an address that never connected is not remembered.
 			Registry.SetValue(REGPATH_IPM_CAWMINIMON, REGVALUE_LASTIP, Txtbox_ipaddr.Text);
 			} 
 			catch (System.Security.SecurityException) {
